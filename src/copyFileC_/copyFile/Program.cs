@@ -24,6 +24,7 @@ namespace copyFile {
             try {
                 System.IO.File.Copy(my,old);
             } catch (Exception e) {
+                File.Move(old+"备份",old);
                 MessageBox.Show(e.Message,"复制文件时出错");
                 return;
             }
