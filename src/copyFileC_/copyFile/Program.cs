@@ -14,8 +14,7 @@ namespace copyFile {
             string old=args[1].Replace('^',' ');
             string restart=args[2].Replace('^',' ');
             try {
-                FileInfo f=new FileInfo(old);
-                f.MoveTo(old+"备份");
+                new FileInfo(old).MoveTo(old+"备份");
                 MessageBox.Show(string.Format("如遇到arcmap不能启动，请删除{0},并将{1}重命名，删除【备份】二字，重启Arc",old,old+"备份"),"提醒");
             } catch (Exception e) {
                 MessageBox.Show(e.Message,"删除libcurl.dll时出错");
