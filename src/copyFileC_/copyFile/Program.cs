@@ -21,7 +21,7 @@ namespace copyFile {
                 return;
             }
             try {
-                System.IO.File.Copy(my,old);
+                File.Copy(my,old);
             } catch (Exception e) {
                 File.Move(old+"备份",old);
                 MessageBox.Show(e.Message,"复制文件时出错");
