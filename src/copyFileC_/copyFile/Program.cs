@@ -10,7 +10,7 @@ namespace copyFile {
                 MessageBox.Show("参数错误");
                 return;
             }
-            string my=args[0].Replace('^',' ');
+            string newFile=args[0].Replace('^',' ');
             string old=args[1].Replace('^',' ');
             string restart=args[2].Replace('^',' ');
             try {
@@ -21,7 +21,7 @@ namespace copyFile {
                 return;
             }
             try {
-                File.Copy(my,old);
+                File.Copy(newFile,old);
             } catch (Exception e) {
                 File.Move(old+"备份",old);
                 MessageBox.Show(e.Message,"复制文件时出错");
